@@ -134,8 +134,9 @@ namespace UnityEngine
             List<GameObject> live = objects.Where(g => g.activeInHierarchy).ToList();
             List<BoxCollider2D> boxes = live.SelectMany(g => g.components.OfType<BoxCollider2D>()).ToList();
             List<BoxCollider2D> floors = boxes.Where(b => !b.isTrigger && b.GetComponent<Rigidbody2D>() == null).ToList();
-            foreach (Rigidbody2D body in dt == 0 ? new List<Rigidbody2D>() : live.SelectMany(g => g.components.OfType<Rigidbody2D>()).ToList())
+            foreach (Rigidbody2D body in live.SelectMany(g => g.components.OfType<Rigidbody2D>()).ToList())
             {
+                if (dt == 0) break;
                 body.velocity.y -= 9.81f * body.gravityScale * dt;
                 float fall = body.velocity.y * dt;
                 body.transform.position += (Vector3)(body.velocity * dt);
