@@ -103,10 +103,11 @@ public class HubTests : Play
     }
 
     [Fact]
-    public void HealingStopsAtMaxHealth()
+    public void ShopHealRefillsUpToMaxHealth()
     {
         Do("left 70", "e", "click Heal", "click Close", "wait 12");
         Assert.Contains("hearts=HH-", Do("right 160"));
+        Assert.Contains("hearts=HHH", Do("left 170", "e", "click Heal"));
     }
 
     [Fact]
