@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 /// <summary>
@@ -51,11 +52,10 @@ public class Pause : MonoBehaviour
     }
 
     public void Resume(GameObject Menu){
-        // The shop resumes after 0.2 s; Invoke here runs on unscaled time from its point of view
-        // as it is still paused.
+        // The shop resumes after 0.2 s of real time, as timeScale is still 0.
         if (Menu.tag == "shop"){
             shopMenu = Menu;
-            Invoke("ResumeShop",0.2f);
+            StartCoroutine(ResumeShopAfter(0.2f));
         }else{
             currMenu.SetActive(false);
             Time.timeScale = 1f;
@@ -63,6 +63,11 @@ public class Pause : MonoBehaviour
             HUD.SetActive(true);
             playerController.isGamePaused(false);
         }
+    }
+
+    private IEnumerator ResumeShopAfter(float seconds){
+        yield return new WaitForSecondsRealtime(seconds);
+        ResumeShop();
     }
 
     private void ResumeShop(){

@@ -21,6 +21,7 @@ public class weaponNamePopUp : MonoBehaviour
     {
         textMesh.text = wStorage.activeWeaponName;
         textMesh.color = active;
+        CancelInvoke("Disappear");
         Invoke("Disappear",timeToDisappear);
     }
 

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine, written for this project: objects, components, transforms and
 // the plain value types that src/ and the example's scenes use.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -80,10 +81,21 @@ namespace UnityEngine
     {
         internal bool started;
 
-        /// <summary>Calls the method after the given seconds of the engine's own, unscaled clock.</summary>
+        /// <summary>Calls the method after the given seconds of game time, which timeScale scales.</summary>
         public void Invoke(string methodName, float time)
         {
             Engine.invokes.Add((Engine.clock + time, this, methodName));
+        }
+
+        /// <summary>Runs the routine up to its first yield; the engine resumes it when its wait is over.</summary>
+        public void StartCoroutine(IEnumerator routine)
+        {
+            Engine.Step(this, routine);
+        }
+
+        public void CancelInvoke(string methodName)
+        {
+            Engine.invokes.RemoveAll(i => i.target == this && i.method == methodName);
         }
     }
 

@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine, written for this project: the player loop. One frame runs the
-// Starts not yet run, then physics with its trigger messages, then Update, then due Invokes; then
-// destroyed objects leave and a scene asked for is built by the start's builder for that name.
+// Starts not yet run, then physics with its trigger messages, then Update, then due Invokes (on
+// game time) and coroutines (on real time); then destroyed objects leave and a scene asked for is built by the start's builder for that name.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -15,10 +16,14 @@ namespace UnityEngine
         public static string scene;
         /// <summary>True from a scene's load until its first frame has run.</summary>
         public static bool fresh;
+        /// <summary>Game time: it stands still while timeScale is 0.</summary>
         internal static double clock;
+        /// <summary>Real time, for coroutines' waits.</summary>
+        static double realClock;
         internal static string pending;
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<(double due, MonoBehaviour target, string method)> invokes = new List<(double, MonoBehaviour, string)>();
+        static readonly List<(double due, MonoBehaviour target, IEnumerator routine)> coroutines = new List<(double, MonoBehaviour, IEnumerator)>();
         static HashSet<(BoxCollider2D, BoxCollider2D)> touching = new HashSet<(BoxCollider2D, BoxCollider2D)>();
         const BindingFlags AnyInstance = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
@@ -26,6 +31,7 @@ namespace UnityEngine
         {
             objects.Clear();
             invokes.Clear();
+            coroutines.Clear();
             touching.Clear();
             pending = null;
             scene = name;
@@ -49,11 +55,17 @@ namespace UnityEngine
             {
                 if (b.started && b.gameObject.activeInHierarchy) Call(b, "Update");
             }
-            clock += FrameTime;
+            clock += FrameTime * Time.timeScale;
             foreach (var due in invokes.Where(i => i.due <= clock + 1e-6).OrderBy(i => i.due).ToList())
             {
                 invokes.Remove(due);
                 if (!due.target.gameObject.Dead) Call(due.target, due.method);
+            }
+            realClock += FrameTime;
+            foreach (var due in coroutines.Where(c => c.due <= realClock + 1e-6).ToList())
+            {
+                coroutines.Remove(due);
+                if (!due.target.gameObject.Dead) Step(due.target, due.routine);
             }
             objects.RemoveAll(g => g.Dead);
             if (pending != null) Load(pending);
@@ -104,6 +116,11 @@ namespace UnityEngine
             copy.transform.children = original.transform.children.Select(child => Clone(child.gameObject, map).transform).ToList();
             objects.Add(copy);
             return copy;
+        }
+
+        internal static void Step(MonoBehaviour target, IEnumerator routine)
+        {
+            if (routine.MoveNext()) coroutines.Add((realClock + ((routine.Current as WaitForSecondsRealtime)?.seconds ?? 0), target, routine));
         }
 
         static List<MonoBehaviour> Behaviours() => objects.SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();

@@ -52,6 +52,13 @@ namespace UnityEngine
         public static float timeScale = 1;
     }
 
+    /// <summary>A coroutine's wait in real seconds, which timeScale does not slow.</summary>
+    public class WaitForSecondsRealtime
+    {
+        internal readonly float seconds;
+        public WaitForSecondsRealtime(float time) { seconds = time; }
+    }
+
     /// <summary>Kept in memory for the run.</summary>
     public static class PlayerPrefs
     {
