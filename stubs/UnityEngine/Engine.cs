@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine, written for this project: the player loop. One frame runs the
 // Starts not yet run, then physics with its trigger messages, then Update, then due Invokes (on
-// game time) and coroutines (on real time); then destroyed objects leave and a scene asked for is built by the start's builder for that name.
+// game time) and coroutines (on real time); then destroyed objects leave and a scene asked for is
+// built by the start's builder for that name.
 using System;
 using System.Collections;
 using System.Collections.Generic;
