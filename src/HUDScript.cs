@@ -24,6 +24,6 @@ public class HUDScript : MonoBehaviour
     }
 
     public void UpdateCoin(int Coin){
-        coinCounter.text = Coin.ToString();;
+        coinCounter.text = Coin.ToString();
     }
 }

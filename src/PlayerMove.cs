@@ -136,7 +136,7 @@ public class PlayerMove : MonoBehaviour
                 zAttacker.GetComponent<weaponInitiator>().right = isRight;
 
                 // cooldownTime is in hundredths of a second: 50 gives a 0.5 s wait.
-                Invoke("AttackComplete",((activeWeapon.cooldownTime * (1f/100))));
+                Invoke("AttackComplete",activeWeapon.cooldownTime * (1f/100));
             }
         }
         }
