@@ -46,9 +46,7 @@ public class BPCollection : MonoBehaviour
             if (PlayerPrefs.GetInt(playerPrefName)==0){
                 PlayerPrefs.SetInt(playerPrefName,1);
 
-                int OldBPNumber = PlayerPrefs.GetInt("BPCount");
-                int NewBPNumber = OldBPNumber + 1;
-                PlayerPrefs.SetInt("BPCount", NewBPNumber);
+                PlayerPrefs.SetInt("BPCount", PlayerPrefs.GetInt("BPCount") + 1);
                 hitInfo.GetComponent<PHitbox>().passBrain();
             }
             // The piece is removed a second after any player touch, collected before or not.

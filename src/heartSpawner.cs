@@ -25,11 +25,10 @@ public class heartSpawner : MonoBehaviour
 
         while (numOfHearts>0){
             // With maxHealth 3, loop passes fill indices 0, 1, 2 and give heartNum values 1, 2, 3.
-            int CalculatorForTheArray = maxHearts - numOfHearts;
             currentHeart = Instantiate(heart,gameObject.transform.position,Quaternion.identity);
             Heart currentHeartScript = currentHeart.GetComponent<Heart>();
             currentHeartScript.heartNum = 1 + (maxHearts - numOfHearts);
-            Hearts[CalculatorForTheArray] = currentHeart;
+            Hearts[maxHearts - numOfHearts] = currentHeart;
             
             // Hearts are parented to the player, so they follow it around.
             currentHeart.transform.parent = player.transform;
