@@ -3,11 +3,11 @@ using UnityEngine;
 public class ground : MonoBehaviour
 {
     /// <summary>
-    /// Despite the name, the detector's unGround sets the player grounded when it enters ground.
+    /// The detector's touchGround sets the player grounded when it enters ground.
     /// </summary>
     void OnTriggerEnter2D(Collider2D col){
         if (col.tag == "groundDetection"){
-            col.GetComponent<groundDetector>().unGround();
+            col.GetComponent<groundDetector>().touchGround();
         }
     }
 }

@@ -11,7 +11,7 @@ public class groundDetector : MonoBehaviour
 
     void OnTriggerExit2D(Collider2D col){
         // Leaving "ground" clears the grounded flag; entering ground is reported through
-        // ground.unGround.
+        // touchGround.
         if (col.tag == "ground"){
             playerController.groundDetection(false);
         }
@@ -36,7 +36,7 @@ public class groundDetector : MonoBehaviour
         }
     }
 
-    public void unGround(){
+    public void touchGround(){
         playerController.groundDetection(true);
     }
 
