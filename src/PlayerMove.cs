@@ -14,7 +14,7 @@ public class PlayerMove : MonoBehaviour
     SpriteRenderer SprRnd;
     private bool ground;
     public GameObject shootPointMover;
-    private bool isRight;
+    private bool isLeft;
 
 
     private const string IDLE = "idle";
@@ -83,20 +83,19 @@ public class PlayerMove : MonoBehaviour
 
         if (Input.GetAxis("Horizontal")>0){
             SprRnd.flipX = false;
-            // isRight is true when the sprite is flipped; the shoot point turns 180 degrees only
-            // on an actual change of facing.
-            if (isRight){
+            // The shoot point turns 180 degrees only on an actual change of facing.
+            if (isLeft){
                 shootPointMover.transform.Rotate(0f,180f,0f);
             }
-            isRight = false;
+            isLeft = false;
         }
 
         if (Input.GetAxis("Horizontal")<0){
             SprRnd.flipX = true;
-            if (!isRight){
+            if (!isLeft){
                 shootPointMover.transform.Rotate(0f,180f,0f);
             }
-            isRight = true;
+            isLeft = true;
         }
 
         // ground is only set by the ground detector triggers.
@@ -133,7 +132,7 @@ public class PlayerMove : MonoBehaviour
                 attacking = true;
                 zAttacker = Instantiate(attacker,shootPoint.transform.position,Quaternion.identity);
                 zAttacker.GetComponent<weaponInitiator>().currWeapon = activeWeapon;
-                zAttacker.GetComponent<weaponInitiator>().right = isRight;
+                zAttacker.GetComponent<weaponInitiator>().right = isLeft;
 
                 // cooldownTime is in hundredths of a second: 50 gives a 0.5 s wait.
                 Invoke("AttackComplete",activeWeapon.cooldownTime * (1f/100));

@@ -13,7 +13,7 @@ public class PlayerMoveOld : MonoBehaviour
     SpriteRenderer SprRnd;
     private bool ground;
     public GameObject shootPointMover;
-    private bool isRight;
+    private bool isLeft;
     // Start is called before the first frame update
     void Start()
     {
@@ -42,19 +42,19 @@ public class PlayerMoveOld : MonoBehaviour
 
         if (Input.GetAxis("Horizontal")>0){
             SprRnd.flipX = false;
-            if (isRight){
+            if (isLeft){
                 shootPointMover.transform.Rotate(0f,180f,0f);
             }
-            isRight = false;
+            isLeft = false;
 
         }
 
         if (Input.GetAxis("Horizontal")<0){
             SprRnd.flipX = true;
-            if (!isRight){
+            if (!isLeft){
                 shootPointMover.transform.Rotate(0f,180f,0f);
             }
-            isRight = true;
+            isLeft = true;
         }
             
         // Vertical speed of exactly zero, as at the top of a jump, also counts as grounded.
