@@ -17,7 +17,7 @@ public class weaponNamePopUp : MonoBehaviour
         
     }
 
-    public void Dis()
+    public void Display()
     {
         textMesh.text = wStorage.activeWeaponName;
         textMesh.color = active;

@@ -52,7 +52,7 @@ public class weaponStorage : MonoBehaviour
         maxArrayNum = numberOfWeapons - 1;
 
         activeWeaponName = activeWeapon.name;
-        weaponnamepopup.Dis();
+        weaponnamepopup.Display();
         Player.updateActiveWeapon(activeWeapon);
     }
 
