@@ -50,11 +50,11 @@ public class BPCollection : MonoBehaviour
                 hitInfo.GetComponent<PHitbox>().passBrain();
             }
             // The piece is removed a second after any player touch, collected before or not.
-            Invoke("Dissapear",1f);
+            Invoke("Disappear",1f);
         }
     }
 
-    void Dissapear(){
+    void Disappear(){
         Destroy(gameObject);
     }
 }
